@@ -41,7 +41,8 @@ namespace PELTANIX.VUE.DeploymentManager.Windows.Main
         static void Main(string[] args)
         {
 
-            AttachConsole(ATTACH_PARENT_PROCESS);
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                AttachConsole(ATTACH_PARENT_PROCESS);
             Application.ThreadException += new ThreadExceptionEventHandler(Application_ThreadException);
          
             if (args.Length != 0)
