@@ -22,6 +22,11 @@ namespace PELTANIX.Service.Extensions
             if (!string.IsNullOrEmpty(endPointUrl))
                 factory.Endpoint.Address = new EndpointAddress(endPointUrl);
             factory.Endpoint.Behaviors.Add(this);
+            // Under Mono a call made on the WinForms thread over a kept-alive connection never
+            // completes, so each call takes a new connection.
+            CustomBinding binding = new CustomBinding(factory.Endpoint.Binding);
+            binding.Elements.Find<HttpTransportBindingElement>().KeepAliveEnabled = false;
+            factory.Endpoint.Binding = binding;
         }
 
         public TContract Client

@@ -48,7 +48,7 @@ namespace PELTANIX.VUE.DeploymentManager.Windows.Main
             this.dgvPrecheckSettings.Size = new System.Drawing.Size(676, 120);
             this.dgvPrecheckSettings.TabIndex = 0;
             this.dgvPreChecks.AllowUserToAddRows = false;
-            this.dgvPreChecks.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
+            this.dgvPreChecks.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.dgvPreChecks.Location = new System.Drawing.Point(16, 185);
             this.dgvPreChecks.Name = "dgvPreChecks";
             this.dgvPreChecks.ReadOnly = true;

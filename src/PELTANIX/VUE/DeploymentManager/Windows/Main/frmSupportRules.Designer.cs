@@ -48,7 +48,7 @@ namespace PELTANIX.VUE.DeploymentManager.Windows.Main
             this.dgvSettings.Size = new System.Drawing.Size(676, 120);
             this.dgvSettings.TabIndex = 0;
             this.dgvSupportRules.AllowUserToAddRows = false;
-            this.dgvSupportRules.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
+            this.dgvSupportRules.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.dgvSupportRules.Location = new System.Drawing.Point(16, 185);
             this.dgvSupportRules.Name = "dgvSupportRules";
             this.dgvSupportRules.ReadOnly = true;
