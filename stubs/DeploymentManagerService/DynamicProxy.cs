@@ -2,10 +2,14 @@
 // configured endpoint that sends MessageHeaderValues as SOAP headers on every call.
 using System.Collections.Generic;
 using System.IdentityModel.Tokens;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Description;
 using System.ServiceModel.Dispatcher;
+using System.Threading;
 
 namespace PELTANIX.Service.Extensions
 {
@@ -22,16 +26,45 @@ namespace PELTANIX.Service.Extensions
             if (!string.IsNullOrEmpty(endPointUrl))
                 factory.Endpoint.Address = new EndpointAddress(endPointUrl);
             factory.Endpoint.Behaviors.Add(this);
-            // Under Mono a call made on the WinForms thread over a kept-alive connection never
-            // completes, so each call takes a new connection.
-            CustomBinding binding = new CustomBinding(factory.Endpoint.Binding);
-            binding.Elements.Find<HttpTransportBindingElement>().KeepAliveEnabled = false;
-            factory.Endpoint.Binding = binding;
         }
 
         public TContract Client
         {
-            get { return client != null ? client : (client = factory.CreateChannel()); }
+            get { return client != null ? client : (client = (TContract)new CallWithoutSynchronizationContext(factory.CreateChannel()).GetTransparentProxy()); }
+        }
+
+        /// <summary>
+        /// Under Mono a call made on a thread that holds the WinForms synchronization context (any
+        /// thread that created a window) may wait forever for a reply posted to that context, so
+        /// each call runs without it.
+        /// </summary>
+        private class CallWithoutSynchronizationContext : RealProxy
+        {
+            private readonly TContract channel;
+
+            public CallWithoutSynchronizationContext(TContract channel) : base(typeof(TContract))
+            {
+                this.channel = channel;
+            }
+
+            public override IMessage Invoke(IMessage message)
+            {
+                IMethodCallMessage call = (IMethodCallMessage)message;
+                SynchronizationContext context = SynchronizationContext.Current;
+                SynchronizationContext.SetSynchronizationContext(null);
+                try
+                {
+                    return new ReturnMessage(call.MethodBase.Invoke(channel, call.Args), null, 0, call.LogicalCallContext, call);
+                }
+                catch (TargetInvocationException ex)
+                {
+                    return new ReturnMessage(ex.InnerException, call);
+                }
+                finally
+                {
+                    SynchronizationContext.SetSynchronizationContext(context);
+                }
+            }
         }
 
         public object BeforeSendRequest(ref Message request, IClientChannel channel)
