@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 
@@ -9,6 +10,7 @@ namespace PELTANIX.VUE.DeploymentManager.Windows.Main
         private readonly string strSQLOrRDLOrWinServiceFilesExistsinRelease;
         private DataTable dtPrecheckSettings = null;
         private DataView dvPrecheckSettings = null;
+        private readonly List<string> lstKeptSettingNames = new List<string>();
         private readonly DataTable dtPreChecks = frmSupportRules.NewTable("Check", "Status");
 
         public frmPreChecks(string strSQLOrRDLOrWinServiceFilesExistsinRelease)
@@ -23,11 +25,11 @@ namespace PELTANIX.VUE.DeploymentManager.Windows.Main
         public void GetPrecheckSettings(string strHostName, string strIPAddress, string strSQLOrRDLOrWinServiceFilesExistsinRelease)
         {
             dtPrecheckSettings = ProxyHelper.GetDeploymentManagerServiceProxy().GetSystemSettings(strHostName, strIPAddress).Tables[0];
-            string strKeptTypes = string.Empty;
+            lstKeptSettingNames.Clear();
             foreach (string strType in strSQLOrRDLOrWinServiceFilesExistsinRelease.Split(','))
                 if (strType.EndsWith(":True"))
-                    strKeptTypes += ",'" + strType.Split(':')[0] + "'";
-            dvPrecheckSettings = new DataView(dtPrecheckSettings, "SettingName IN (''" + strKeptTypes + ")", string.Empty, DataViewRowState.CurrentRows);
+                    lstKeptSettingNames.Add(strType.Split(':')[0]);
+            dvPrecheckSettings = new DataView(dtPrecheckSettings, "SettingName IN ('" + string.Join("','", lstKeptSettingNames) + "')", string.Empty, DataViewRowState.CurrentRows);
             dgvPrecheckSettings.DataSource = dvPrecheckSettings;
         }
 
@@ -38,11 +40,8 @@ namespace PELTANIX.VUE.DeploymentManager.Windows.Main
         public void CallMethodForProcessDeployment()
         {
             dtPreChecks.Rows.Clear();
-            foreach (string strType in strSQLOrRDLOrWinServiceFilesExistsinRelease.Split(','))
+            foreach (string strSettingName in lstKeptSettingNames)
             {
-                if (!strType.EndsWith(":True"))
-                    continue;
-                string strSettingName = strType.Split(':')[0];
                 bool isPassed = false;
                 foreach (DataRowView row in dvPrecheckSettings)
                     if (row["SettingName"].ToString() == strSettingName && row["DestinationPath"].ToString() != string.Empty
