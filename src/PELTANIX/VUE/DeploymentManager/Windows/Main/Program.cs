@@ -27,7 +27,7 @@ namespace PELTANIX.VUE.DeploymentManager.Windows.Main
         public static bool isPSfilesEncrypted = true;
         public static bool isValidParam = false;
         public static string flagForEmailSending = ConfigurationSettings.AppSettings["IsRequiredToSendEmail"] != null ? Convert.ToString(ConfigurationSettings.AppSettings["IsRequiredToSendEmail"]) : "1";
-        public static string password = "KEY-HERE";
+        public static string password = ConfigurationSettings.AppSettings["PSFilesEncryptionKey"];
         public static string serverType = string.Empty;
         private const int ATTACH_PARENT_PROCESS = -1;
 
