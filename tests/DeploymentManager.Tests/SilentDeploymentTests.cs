@@ -16,6 +16,7 @@ namespace DeploymentManager.Tests
             string output = Run(Work, "/S \"/P:deploy_user&Secret1\"");
 
             Assert.Contains("Release Release-1.0 : Applied", output);
+            Assert.Contains("Release Release-1.0 : Applied", File.ReadAllText(Path.Combine(Work, "ActionLog", string.Format("{0:MMddyyyy}", System.DateTime.Now), "SilentDeploymentLog.log")));
             Assert.Equal("Applied", ReleaseStatus());
             Assert.True(File.Exists(Deployed("Database/SampleDB.db")));
             Assert.True(File.Exists(Deployed("Application/Sample.config")));

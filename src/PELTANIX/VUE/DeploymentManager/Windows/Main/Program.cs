@@ -73,6 +73,7 @@ namespace PELTANIX.VUE.DeploymentManager.Windows.Main
                 if (isValidParam)
                 {
                     string strActionLog = frmWelcome.ActionLogAndSendEmail("ActionLog", "0", "");
+                    strActionLog = strActionLog + "\\" + String.Format("{0:MMddyyyy}", DateTime.Now);
                     if (File.Exists(strActionLog + @"\SilentDeploymentLog.log"))
                     {
                         File.WriteAllText(strActionLog + @"\SilentDeploymentLog.log", string.Empty);
@@ -150,7 +151,7 @@ namespace PELTANIX.VUE.DeploymentManager.Windows.Main
                 FileStream fs = File.Create(strActionLog + "\\SilentDeploymentLog.log");
                 fs.Close();
             }
-            using (StreamWriter sw = File.AppendText(Environment.CurrentDirectory + "\\SilentDeploymentLog.log"))
+            using (StreamWriter sw = File.AppendText(strActionLog + "\\SilentDeploymentLog.log"))
             {
                 if (strString.Trim() != string.Empty)
                 {
