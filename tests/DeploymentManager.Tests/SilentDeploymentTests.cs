@@ -13,7 +13,8 @@ namespace DeploymentManager.Tests
         [Fact]
         public void SilentRunDeploysTheReleaseThenFindsNoneLeft()
         {
-            string output = Run(Work, "/S \"/P:deploy_user&Secret1\"");
+            // A password with a colon must not cut off the pairs after it.
+            string output = Run(Work, "/S \"/P:sa&Pass:word;deploy_user&Secret1\"");
 
             Assert.Contains("Release Release-1.0 : Applied", output);
             Assert.Contains("Release Release-1.0 : Applied", File.ReadAllText(Path.Combine(Work, "ActionLog", string.Format("{0:MMddyyyy}", System.DateTime.Now), "SilentDeploymentLog.log")));

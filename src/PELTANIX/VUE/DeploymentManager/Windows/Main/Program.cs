@@ -62,7 +62,7 @@ namespace PELTANIX.VUE.DeploymentManager.Windows.Main
                     else if (args[i].ToString().Trim().StartsWith("/P") && strPasswordsFromSilentDeployment.Trim() == "")
                     {
                         IsSilentDeployment = true;
-                        string[] input = args[i].ToString().Trim().Split(':');
+                        string[] input = args[i].ToString().Trim().Split(new char[] { ':' }, 2);
                         if (input.Length > 1)
                         {
                             strPasswordsFromSilentDeployment = input[1];
