@@ -215,7 +215,7 @@ namespace PELTANIX.VUE.DeploymentManager.Windows.Main
         public static string PasswordForUserName(string strUserName)
         {
             string Password = string.Empty;
-            string[] strArrayPasswords = strPasswordsFromSilentDeployment.Split(';');
+            string[] strArrayPasswords = strPasswordsFromSilentDeployment.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
             if (strArrayPasswords.Length != 0)
             {
                 for (int i = 0; i < strArrayPasswords.Length; i++)
@@ -292,20 +292,22 @@ namespace PELTANIX.VUE.DeploymentManager.Windows.Main
                         else //After decryption the content of temp file will copy to original ps file and deletes the temp file
                         {
                             isPSfilesEncrypted = false;
-                            //we are reading the content of encrypte ps file
-                            FileStream fsin = new FileStream(fileToEncrypteAndDecrypte, FileMode.Open);
                             //set the password for desicencryptor to Decrypt the ps files
                             RijndaelManaged rjd = new RijndaelManaged();
-                            CryptoStream cs = new CryptoStream(fsin, rjd.CreateDecryptor(key, key), CryptoStreamMode.Read);
+                            //we are reading the content of encrypte ps file; the streams are closed also when decryption fails
+                            using (FileStream fsin = new FileStream(fileToEncrypteAndDecrypte, FileMode.Open))
+                            using (CryptoStream cs = new CryptoStream(fsin, rjd.CreateDecryptor(key, key), CryptoStreamMode.Read))
                             //set Temp ps file path
-                            FileStream fsout = new FileStream(tempFilePathForPS, FileMode.Create);
-                            int text;
-                            //read the content of encrypted file  through the created cryptStream by using desicencryptor and write into temp ps file  
-                            while ((text = cs.ReadByte()) != -1) fsout.WriteByte((byte)text);
-                            //after operation doing all cloase operations
-                            fsout.Close();
-                            cs.Close();
-                            fsin.Close();
+                            using (FileStream fsout = new FileStream(tempFilePathForPS, FileMode.Create))
+                            {
+                                int text;
+                                //read the content of encrypted file  through the created cryptStream by using desicencryptor and write into temp ps file  
+                                while ((text = cs.ReadByte()) != -1) fsout.WriteByte((byte)text);
+                                //after operation doing all cloase operations
+                                fsout.Close();
+                                cs.Close();
+                                fsin.Close();
+                            }
                             //deletes the encrypted ps file   
                             File.Delete(fileToEncrypteAndDecrypte);
                             File.Copy(tempFilePathForPS, fileToEncrypteAndDecrypte);
