@@ -49,20 +49,20 @@ namespace PELTANIX.VUE.DeploymentManager.Windows.Main
             {
                 for (int i = 0; i < args.Length; i++)
                 {
-                    if (args[i].ToString().ToUpper().Equals("/S"))
+                    if (args[i].ToUpper().Equals("/S"))
                     {
                         IsSilentDeployment = true;
                         isValidParam = true;
                     }
-                    else if ((args[i].ToString().ToUpper().Equals("/H") || args[i].ToString().ToUpper().Equals("/?")) && args.Length == 1)
+                    else if ((args[i].ToUpper().Equals("/H") || args[i].ToUpper().Equals("/?")) && args.Length == 1)
                     {
                         IsHelpCalled = true;
                         isValidParam = true;
                     }
-                    else if (args[i].ToString().Trim().StartsWith("/P") && strPasswordsFromSilentDeployment.Trim() == "")
+                    else if (args[i].Trim().StartsWith("/P") && strPasswordsFromSilentDeployment.Trim() == "")
                     {
                         IsSilentDeployment = true;
-                        string[] input = args[i].ToString().Trim().Split(new char[] { ':' }, 2);
+                        string[] input = args[i].Trim().Split(new char[] { ':' }, 2);
                         if (input.Length > 1)
                         {
                             strPasswordsFromSilentDeployment = input[1];
@@ -176,9 +176,8 @@ namespace PELTANIX.VUE.DeploymentManager.Windows.Main
         public static void DBSystemSettingDeploymentLog(string strString, string strLogFile)
         {
             FileStream fs = null;
-            DirectoryInfo dir = null;
             FileInfo fi = new FileInfo(strLogFile);
-            dir = new DirectoryInfo(fi.DirectoryName);
+            DirectoryInfo dir = new DirectoryInfo(fi.DirectoryName);
             if (!dir.Exists)
                 dir.Create();
             if (!fi.Exists)
@@ -268,9 +267,7 @@ namespace PELTANIX.VUE.DeploymentManager.Windows.Main
                         if (Mode.Equals("Encrypt"))
                         {
                             isPSfilesEncrypted = true;
-                            //this path create temp file path
-                            string Fname = tempFilePathForPS;
-                            FileStream fsout = new FileStream(Fname, FileMode.Create);
+                            FileStream fsout = new FileStream(tempFilePathForPS, FileMode.Create);
                             //set the password for desicencryptor to encrypt the ps files	
                             RijndaelManaged rjd = new RijndaelManaged();
                             CryptoStream cs = new CryptoStream(fsout, rjd.CreateEncryptor(key, key), CryptoStreamMode.Write);
@@ -318,7 +315,7 @@ namespace PELTANIX.VUE.DeploymentManager.Windows.Main
             }
             catch (Exception ex)
             {
-                string strSendEmail = frmWelcome.ActionLogAndSendEmail("SendEmail", flagForEmailSending, ex.ToString());
+                frmWelcome.ActionLogAndSendEmail("SendEmail", flagForEmailSending, ex.ToString());
                 if (IsSilentDeployment)
                 {
                     WriteSilentDeploymentLog(ex.ToString(), true);
@@ -334,9 +331,7 @@ namespace PELTANIX.VUE.DeploymentManager.Windows.Main
             CreateAndDeleteTempFolderForPSfiles(false);
             string appDir = AppDomain.CurrentDomain.BaseDirectory + "ErrorLog";
             Directory.CreateDirectory(appDir);
-            string filename = "";
-
-            filename = appDir + "\\" + string.Format("{0:yyyyMM}", DateTime.Now) + ".txt";
+            string filename = appDir + "\\" + string.Format("{0:yyyyMM}", DateTime.Now) + ".txt";
 
             StreamWriter sw = new StreamWriter(filename, true);
             StringBuilder s = new StringBuilder();
@@ -362,9 +357,7 @@ namespace PELTANIX.VUE.DeploymentManager.Windows.Main
                 CreateAndDeleteTempFolderForPSfiles(false);
             string appDir = AppDomain.CurrentDomain.BaseDirectory + "ErrorLog";
             Directory.CreateDirectory(appDir);
-            string filename = "";
-
-            filename = appDir + "\\" + string.Format("{0:yyyyMM}", DateTime.Now) + ".txt";
+            string filename = appDir + "\\" + string.Format("{0:yyyyMM}", DateTime.Now) + ".txt";
 
             StreamWriter sw = new StreamWriter(filename, true);
             StringBuilder s = new StringBuilder();
@@ -421,7 +414,7 @@ namespace PELTANIX.VUE.DeploymentManager.Windows.Main
             catch (Exception ex)
             {
                 LogError(ex.ToString());
-                string strSendEmail = frmWelcome.ActionLogAndSendEmail("SendEmail", flagForEmailSending, ex.ToString());
+                frmWelcome.ActionLogAndSendEmail("SendEmail", flagForEmailSending, ex.ToString());
                 if (IsSilentDeployment)
                 {
                     WriteSilentDeploymentLog(ex.ToString(), true);
