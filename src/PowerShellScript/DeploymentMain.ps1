@@ -10,7 +10,7 @@ param(
 )
 $ErrorActionPreference = 'Stop'
 try {
-    # The password comes base64 encoded (Program.EnryptString).
+    # The password comes base64 encoded (Program.EncryptString).
     $PlainPassword = [System.Text.Encoding]::ASCII.GetString([System.Convert]::FromBase64String($Password))
     Write-Output "Deploying $FileType from '$SourcePath' to '$DestinationPath'"
     if ($FileType -eq 'SQL') {

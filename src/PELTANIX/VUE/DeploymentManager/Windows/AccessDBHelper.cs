@@ -121,7 +121,7 @@ namespace PELTANIX.VUE.DeploymentManager.Windows
         /// </summary>
         public static string GetReleaseRollbackedStatus(string HostName)
         {
-            string IsRollbacked = "";
+            string strRollbackedStatus = "";
             string connectionString = string.Empty;
 
             try
@@ -152,20 +152,20 @@ namespace PELTANIX.VUE.DeploymentManager.Windows
                             DataTable dtRollbacked = ds.Tables[0];
                             if (dtRollbacked.Rows.Count > 0)
                             {
-                                IsRollbacked = "Please restore the below database(s) for the release(s): '";
+                                strRollbackedStatus = "Please restore the below database(s) for the release(s): '";
 
-                                string str_ReleaseList = string.Empty;
+                                string strReleaseList = string.Empty;
                                 string strDatabaseList = string.Empty;
                                 for (int r = 0; r < dtRollbacked.Rows.Count; r++)
                                 {
-                                    str_ReleaseList = str_ReleaseList + dtRollbacked.Rows[r]["ReleaseName"].ToString() + ",";
+                                    strReleaseList = strReleaseList + dtRollbacked.Rows[r]["ReleaseName"].ToString() + ",";
                                     strDatabaseList = strDatabaseList + dtRollbacked.Rows[r]["DatabaseNamesToRestore"].ToString() + "\n";
                                 }
 
                                 // Example: releases R1 and R2 with databases DbA and DbB give
                                 // "Please restore the below database(s) for the release(s):
                                 // 'R1,R2'\nDbA\nDbB\n".
-                                IsRollbacked = IsRollbacked + str_ReleaseList.TrimEnd(',') + "'\n" + strDatabaseList;
+                                strRollbackedStatus = strRollbackedStatus + strReleaseList.TrimEnd(',') + "'\n" + strDatabaseList;
                             }
                         }
                     }
@@ -178,7 +178,7 @@ namespace PELTANIX.VUE.DeploymentManager.Windows
                 throw ex;
             }
 
-            return IsRollbacked;
+            return strRollbackedStatus;
         }
     }
 }

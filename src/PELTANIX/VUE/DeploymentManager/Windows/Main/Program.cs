@@ -96,8 +96,8 @@ namespace PELTANIX.VUE.DeploymentManager.Windows.Main
                     frmProjectSelection.LoadReleaseDetails(false);
                     frmProjectSelection.ProjectNextButtonMethod();
                     frmSupportRules frmSupportRules = new frmSupportRules();
-                    IPHostEntry strIpHostEntry = System.Net.Dns.GetHostByName(System.Net.Dns.GetHostName());
-                    IPAddress[] IpHostAddress = strIpHostEntry.AddressList;
+                    IPHostEntry ipHostEntry = System.Net.Dns.GetHostByName(System.Net.Dns.GetHostName());
+                    IPAddress[] IpHostAddress = ipHostEntry.AddressList;
                     frmSupportRules.GetSupportRuleSystemSettings(System.Net.Dns.GetHostName(), IpHostAddress[0].ToString());
                     frmSupportRules.SupportRulesShownMethod();
                     DataTable dtSystemSettings = null;
@@ -444,7 +444,7 @@ namespace PELTANIX.VUE.DeploymentManager.Windows.Main
         /// </summary>
         /// <param name="strEncrypted">normal string which is written in the configuration file</param>
         /// <returns></returns>
-        public static string EnryptString(string strEncrypted)
+        public static string EncryptString(string strEncrypted)
         {
             byte[] b = ASCIIEncoding.ASCII.GetBytes(strEncrypted);
             string encrypted = Convert.ToBase64String(b);

@@ -111,7 +111,7 @@ namespace PELTANIX.VUE.DeploymentManager.Windows.Main
             ProcessStartInfo startInfo = new ProcessStartInfo("powershell", "-NoProfile -ExecutionPolicy Bypass -File \"" + Environment.CurrentDirectory
                 + "\\TempPowerShellScript\\DeploymentMain.ps1\" -FileType \"" + row["SettingName"] + "\" -SourcePath \"" + frmProjectSelection.strReleaseFolder + "\\" + row["SettingName"]
                 + "\" -DestinationPath \"" + row["DestinationPath"] + "\" -DatabaseName \"" + row["DatabaseName"] + "\" -UserName \"" + row["UserName"]
-                + "\" -Password \"" + Program.EnryptString(frmSupportRules.GetCredentialPassword(row["UserName"].ToString())) + "\"");
+                + "\" -Password \"" + Program.EncryptString(frmSupportRules.GetCredentialPassword(row["UserName"].ToString())) + "\"");
             startInfo.UseShellExecute = false;
             startInfo.CreateNoWindow = true;
             startInfo.RedirectStandardOutput = true;
